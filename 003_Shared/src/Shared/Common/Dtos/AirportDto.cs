@@ -1,0 +1,18 @@
+using CommunityToolkit.Mvvm.ComponentModel;
+
+namespace Shared.Common.Dtos;
+
+public partial class AirportDto : ObservableObject
+{
+    /// <summary>
+    /// Partial properties; the CommunityToolkit generator supplies the backing field and change
+    /// notification.
+    /// </summary>
+    [ObservableProperty] public partial int Id { get; set; } 
+
+    [ObservableProperty] public partial string Code { get; set; } = default!;
+    
+    [ObservableProperty] public partial string Name { get; set; } = default!;
+    
+    [ObservableProperty] public partial bool IsActive { get; set; }
+}
