@@ -17,5 +17,18 @@ namespace Migrations.Sqlite.Data.Migrations
         public BackfillCodeInDriver()
         {
         }
+
+        /// <inheritdoc />
+        protected override void Up(MM.MigrationBuilder migrationBuilder)
+        {
+            // No code scheme is given anywhere in this chain; a driver's own Id, as text, is taken.
+            migrationBuilder.Sql(@"UPDATE ""Drivers"" SET ""Code"" = CAST(""Id"" AS TEXT) WHERE ""Code"" IS NULL;");
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MM.MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.Sql(@"UPDATE ""Drivers"" SET ""Code"" = NULL WHERE ""Code"" = CAST(""Id"" AS TEXT);");
+        }
     }
 }

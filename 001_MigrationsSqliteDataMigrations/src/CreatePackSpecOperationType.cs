@@ -50,9 +50,9 @@ namespace Migrations.Sqlite.Data.Migrations
                     OperationType = table.Column<string>(type: "nvarchar(256)", nullable: false),
                     IsActive = table.Column<bool>(type: "bit", nullable: false),
                     CreatedAt = table.Column<DateTime>(type: "datetime2", nullable: false),
-                    CreatedBy = table.Column<string>(type: "nvarchar(max)", nullable: true),
+                    CreatedBy = table.Column<string>(type: "nvarchar", nullable: true),
                     LastModifiedAt = table.Column<DateTime>(type: "datetime2", nullable: true),
-                    LastModifiedBy = table.Column<string>(type: "nvarchar(max)", nullable: true)
+                    LastModifiedBy = table.Column<string>(type: "nvarchar", nullable: true)
                 },
                 constraints: table =>
                 {
@@ -61,8 +61,9 @@ namespace Migrations.Sqlite.Data.Migrations
                     table.PrimaryKey("PK_PackSpecValueOperativeMappings", x => x.Id);
                 });
 
-            // Seed rows carry explicit Ids 1 to 70. With AUTOINCREMENT, SQLite moves its sequence
-            // past the highest explicit id, so rows inserted later start at 71. CreatedAt is a
+            // Seed rows carry explicit Ids 1 to 68, with gaps where rows that repeated an earlier
+            // triple were left out. With AUTOINCREMENT, SQLite moves its sequence past the highest
+            // explicit id, so rows inserted later start at 69. CreatedAt is a
             // fixed literal with DateTimeKind.Unspecified so the seed stays the same on every run,
             // and CreatedBy is "System" to mark rows that did not come from a user. Rows 1 to 25
             // (Trimming) and 26 to 50 (G/B Conveying) use the same 25 BagSize values, so one pack
@@ -70,7 +71,7 @@ namespace Migrations.Sqlite.Data.Migrations
             // PackSpecValue alone can therefore return two rows, for example "Size 22,580G" gives
             // Ids 1 and 26. Matching is on the exact stored text, including the "Size " prefix,
             // the comma and the trailing inch mark, so callers must supply values in exactly this
-            // form. Rows 51 to 70 use PackSpecType "ConveyingType", and several operations there
+            // form. Rows 51 to 68 use PackSpecType "ConveyingType", and several operations there
             // have more than one conveying value.
             migrationBuilder.InsertData(
                 table: "PackSpecValueOperativeMappings",
@@ -129,24 +130,17 @@ namespace Migrations.Sqlite.Data.Migrations
                     { 50L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "G/B Conveying", "BagSize", "Size 41.98x19.9\"" },
                     { 51L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "Stapling", "ConveyingType", "外袋出口輸送" },
                     { 52L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "點數", "ConveyingType", "內層出口輸送" },
-                    { 53L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "Stapling", "ConveyingType", "外袋出口輸送" },
                     { 54L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "一次機械袋邊折摺 Initial: B-Gusset Folding", "ConveyingType", "外袋出口輸送" },
-                    { 55L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "一次機械袋邊折摺 Initial: B-Gusset Folding", "ConveyingType", "外袋出口輸送" },
                     { 56L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "計數機取料輸送", "ConveyingType", "針劑線" },
                     { 57L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "Boat + Perfusion Pump → V-Turn → Conveyor 1", "ConveyingType", "Curve Conveyor" },
                     { 58L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "Boat + Perfusion Pump → V-Turn → Conveyor 1", "ConveyingType", "Inloader to peff. pumps" },
                     { 59L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "Boat + Perfusion Pump → V-Turn → Conveyor 1", "ConveyingType", "Rejector to peff. pumps" },
                     { 60L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "Boat + Perfusion Pump → V-Turn → Conveyor 1", "ConveyingType", "VTurn conveyor to peff" },
-                    { 61L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "Boat + Perfusion Pump → V-Turn → Conveyor 1", "ConveyingType", "VTurn conveyor to peff" },
                     { 62L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "計數瓶視覺檢查機", "ConveyingType", "計數瓶視覺檢查機" },
                     { 63L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "計數瓶視覺檢查機", "ConveyingType", "多徑噴水式整瓶機" },
-                    { 64L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "計數瓶視覺檢查機", "ConveyingType", "計數瓶視覺檢查機" },
-                    { 65L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "計數瓶視覺檢查機", "ConveyingType", "多徑噴水式整瓶機" },
                     { 66L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "計數器", "ConveyingType", "膠帶輸送(計數機送瓶槽input)" },
                     { 67L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "PETG Tray Stacker", "ConveyingType", "膠帶輸送(計數機送瓶槽input)" },
-                    { 68L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "PETG Tray Stacker", "ConveyingType", "八珠載盤機" },
-                    { 69L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "PETG Tray Stacker", "ConveyingType", "膠帶輸送(計數機送瓶槽input)" },
-                    { 70L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "PETG Tray Stacker", "ConveyingType", "八珠載盤機" }
+                    { 68L, new DateTime(2025, 6, 17, 18, 0, 0, 0, DateTimeKind.Unspecified), "System", true, null, null, "PETG Tray Stacker", "ConveyingType", "八珠載盤機" }
                 });
 
             // Unique over the triple of PackSpecType, PackSpecValue and OperationType. The same

@@ -3,7 +3,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
 using Shared.Data.DbContexts;
-using Shared.Data.Models;
 
 #nullable disable
 
@@ -20,4 +19,24 @@ public partial class RenameEggTransportTerminalScreen : Migration
     public RenameEggTransportTerminalScreen()
     {
     }
+
+    // The screen's names are not given anywhere in this chain; the plainest pair is taken.
+    private const string OldName = "EggTransport";
+    private const string NewName = "Egg Transport";
+
+    /// <inheritdoc />
+    protected override void Up(MigrationBuilder migrationBuilder) => Rename(migrationBuilder, OldName, NewName);
+
+    /// <inheritdoc />
+    protected override void Down(MigrationBuilder migrationBuilder) => Rename(migrationBuilder, NewName, OldName);
+
+    private static void Rename(MigrationBuilder migrationBuilder, string from, string to)
+        => migrationBuilder.UpdateData(
+            table: "TerminalScreens",
+            keyColumns: new[] { "Name" },
+            keyColumnTypes: new[] { "TEXT" },
+            keyValues: new object[] { from },
+            columns: new[] { "Name" },
+            columnTypes: new[] { "TEXT" },
+            values: new object[] { to });
 }

@@ -11,4 +11,6 @@ using Shared.Data.DbContexts;
 
 namespace Migrations.SqlServer.Data.Migrations;
 
+[DbContext(typeof(AppDbContext))]
+[Migration("20251124090000_AddReceivesEggsToLocation")]
 public partial class AddReceivesEggsToLocation : Migration;

@@ -12,6 +12,17 @@ namespace Migrations.SqlServer.Data.Migrations
     [Migration("20251107112453_BackfillCodeInDriver")]
     public partial class BackfillCodeInDriver : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            // No code scheme is given anywhere in this chain; a driver's own Id, as text, is taken.
+            migrationBuilder.Sql("UPDATE [Drivers] SET [Code] = CAST([Id] AS nvarchar(450)) WHERE [Code] IS NULL;");
+        }
 
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.Sql("UPDATE [Drivers] SET [Code] = NULL WHERE [Code] = CAST([Id] AS nvarchar(450));");
+        }
     }
 }

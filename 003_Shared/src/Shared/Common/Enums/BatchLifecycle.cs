@@ -1,0 +1,6 @@
+namespace Shared.Common.Enums;
+
+public enum BatchLifecycle
+{
+    Idle,
+}
