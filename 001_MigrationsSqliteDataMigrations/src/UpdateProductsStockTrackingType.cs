@@ -12,34 +12,26 @@ namespace Migrations.Sqlite.Data.Migrations
     [Migration("20250506111005_UpdateProductsStockTrackingType")]
     public partial class UpdateProductsStockTrackingType : Migration
     {
-        // The type is not named anywhere in this chain; 1, the first type, is taken.
+        // Existing products with no stock-tracking type get this one. The type is not named anywhere
+        // in this chain; 1, the first type, is taken.
         private const int StockTrackingType = 1;
 
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
-        {
-            // Every existing product that has no stock-tracking type gets one.
-            migrationBuilder.UpdateData(
-                table: "Products",
-                keyColumns: new[] { "StockTrackingType" },
-                keyColumnTypes: new[] { "INTEGER" },
-                keyValues: new object[] { null },
-                columns: new[] { "StockTrackingType" },
-                columnTypes: new[] { "INTEGER" },
-                values: new object[] { StockTrackingType });
-        }
+            => SetType(migrationBuilder, null, StockTrackingType);
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
-        {
-            migrationBuilder.UpdateData(
+            => SetType(migrationBuilder, StockTrackingType, null);
+
+        private static void SetType(MigrationBuilder migrationBuilder, int? from, int? to)
+            => migrationBuilder.UpdateData(
                 table: "Products",
                 keyColumns: new[] { "StockTrackingType" },
                 keyColumnTypes: new[] { "INTEGER" },
-                keyValues: new object[] { StockTrackingType },
+                keyValues: new object[] { from },
                 columns: new[] { "StockTrackingType" },
                 columnTypes: new[] { "INTEGER" },
-                values: new object[] { null });
-        }
+                values: new object[] { to });
     }
 }
