@@ -30,6 +30,10 @@ public sealed class SqliteMigrationTests : IDisposable
     private List<string?> Values(string sql, params object[] values)
         => _context.Database.SqlQueryRaw<string?>(sql, values).ToList();
 
+    private void InsertEggGrader(string alias, string barn) => Execute(
+        "INSERT INTO VirtualLocations (Id, CreatedAt, Alias, Manufacturer, BarnId) SELECT {0}, {1}, {2}, {3}, Id FROM Barns WHERE Alias = {4}",
+        Guid.NewGuid(), DateTime.UtcNow, alias, EggGrader, barn);
+
     private List<string?> EggGradersInMainBarn() => Values(
         "SELECT v.Alias AS Value FROM VirtualLocations AS v JOIN Barns AS b ON b.Id = v.BarnId WHERE b.Alias = {0} AND v.Manufacturer = {1}",
         "main", EggGrader);
@@ -55,9 +59,7 @@ public sealed class SqliteMigrationTests : IDisposable
         MigrateTo("BackfillDocumentStatusChanges");
         // A row of another barn does not count.
         Execute("INSERT INTO Barns (Id, Alias) VALUES ({0}, {1})", Guid.NewGuid(), "east");
-        Execute(
-            "INSERT INTO VirtualLocations (Id, CreatedAt, Alias, Manufacturer, BarnId) SELECT {0}, {1}, {2}, {3}, Id FROM Barns WHERE Alias = {4}",
-            Guid.NewGuid(), DateTime.UtcNow, "east-grader", EggGrader, "east");
+        InsertEggGrader("east-grader", "east");
 
         MigrateTo("BackfillEggGraderVirtualLocations");
         Assert.Equal(["dev-hiatus-2025-small-2"], EggGradersInMainBarn());
@@ -66,9 +68,7 @@ public sealed class SqliteMigrationTests : IDisposable
         Assert.Empty(EggGradersInMainBarn());
         Assert.Single(Values("SELECT Alias AS Value FROM VirtualLocations"));
 
-        Execute(
-            "INSERT INTO VirtualLocations (Id, CreatedAt, Alias, Manufacturer, BarnId) SELECT {0}, {1}, {2}, {3}, Id FROM Barns WHERE Alias = {4}",
-            Guid.NewGuid(), DateTime.UtcNow, "standing", EggGrader, "main");
+        InsertEggGrader("standing", "main");
         MigrateTo("BackfillEggGraderVirtualLocations");
         Assert.Equal(["standing"], EggGradersInMainBarn());
     }
@@ -107,13 +107,15 @@ public sealed class SqliteMigrationTests : IDisposable
     public void Data_step_changes_the_rows_before_it_and_down_restores_them(
         string previous, string step, string read, string afterUp, string afterDown, string insert, params object[] values)
     {
+        string Rows() => string.Join(",", Values(read).Select(v => v ?? "null"));
+
         MigrateTo(previous);
         Execute(insert, values);
 
         MigrateTo(step);
-        Assert.Equal(afterUp, string.Join(",", Values(read).Select(v => v ?? "null")));
+        Assert.Equal(afterUp, Rows());
 
         MigrateTo(previous);
-        Assert.Equal(afterDown, string.Join(",", Values(read).Select(v => v ?? "null")));
+        Assert.Equal(afterDown, Rows());
     }
 }
