@@ -65,11 +65,15 @@ public partial class BackfillEggGraderVirtualLocations : Migration
     protected override void Down(MigrationBuilder migrationBuilder)
     {
         var barnId = GetBarnId(migrationBuilder);
-        // Down matches on the same manufacturer and barn filter as Up's check, since the generated
-        // Id is unknown. Every Egg Grader row in that barn is removed.
+        // The generated Id is unknown, so Down matches on the fixed values Up wrote: only the row
+        // Up inserted is removed, and an Egg Grader row that stood before Up stays.
         var query = new Query("VirtualLocations")
             .Where("Manufacturer", EggGraderManufacturer)
-            .Where("BarnId", barnId);
+            .Where("BarnId", barnId)
+            .Where("Alias", EggGraderAlias)
+            .Where("Name", EggGraderName)
+            .Where("Description", EggGraderDescription)
+            .Where("Type", EggGraderType);
         migrationBuilder.Delete("VirtualLocations", query);
     }
 }
