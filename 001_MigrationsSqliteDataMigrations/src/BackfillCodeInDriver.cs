@@ -1,14 +1,14 @@
-using ME = Microsoft.EntityFrameworkCore;
-using MDi = Microsoft.EntityFrameworkCore.Infrastructure;
-using MM = Microsoft.EntityFrameworkCore.Migrations;
-using SK = SqlKata;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using SqlKata;
 using Shared.Data.DbContexts;
 
 namespace Migrations.Sqlite.Data.Migrations
 {
-    [MDi.DbContext(typeof(AppDbContext))]
-    [MM.Migration("20251107112340_BackfillCodeInDriver")]
-    public partial class BackfillCodeInDriver : MM.Migration
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20251107112340_BackfillCodeInDriver")]
+    public partial class BackfillCodeInDriver : Migration
     {
         /// <summary>
         /// EF Core creates migrations by reflection, so this public parameterless constructor must
@@ -19,14 +19,14 @@ namespace Migrations.Sqlite.Data.Migrations
         }
 
         /// <inheritdoc />
-        protected override void Up(MM.MigrationBuilder migrationBuilder)
+        protected override void Up(MigrationBuilder migrationBuilder)
         {
             // No code scheme is given anywhere in this chain; a driver's own Id, as text, is taken.
             migrationBuilder.Sql(@"UPDATE ""Drivers"" SET ""Code"" = CAST(""Id"" AS TEXT) WHERE ""Code"" IS NULL;");
         }
 
         /// <inheritdoc />
-        protected override void Down(MM.MigrationBuilder migrationBuilder)
+        protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.Sql(@"UPDATE ""Drivers"" SET ""Code"" = NULL WHERE ""Code"" = CAST(""Id"" AS TEXT);");
         }
