@@ -19,14 +19,12 @@ namespace PolyType.SourceGenerator
 
         private global::PolyType.ITypeShape<global::Shared.Common.Entities.Terminal> __Create_Terminal()
         {
-            var __local = new global::PolyType.SourceGenModel.SourceGenObjectTypeShape<global::Shared.Common.Entities.Terminal>
+            return new global::PolyType.SourceGenModel.SourceGenObjectTypeShape<global::Shared.Common.Entities.Terminal>
             {
                 PropertiesFactory = __CreateProperties_Terminal,
                 ConstructorFactory = __CreateConstructor_Terminal,
                 Provider = this,
             };
-
-            return __local;
         }
 
         private global::PolyType.ITypeShape<global::Shared.Common.Entities.Terminal>? __Terminal;
@@ -50,14 +48,12 @@ namespace PolyType.SourceGenerator
 
         private global::PolyType.ITypeShape<global::Shared.Common.Entities.EggGrader> __Create_EggGrader()
         {
-            var __local = new global::PolyType.SourceGenModel.SourceGenObjectTypeShape<global::Shared.Common.Entities.EggGrader>
+            return new global::PolyType.SourceGenModel.SourceGenObjectTypeShape<global::Shared.Common.Entities.EggGrader>
             {
                 PropertiesFactory = __CreateProperties_EggGrader,
                 ConstructorFactory = __CreateConstructor_EggGrader,
                 Provider = this,
             };
-
-            return __local;
         }
 
         private global::PolyType.Abstractions.IPropertyShape[] __CreateProperties_EggGrader() => [];

@@ -15,15 +15,13 @@ namespace PolyType.SourceGenerator
         /// </summary>
         private ITypeShape<global::Shared.Common.Entities.Carrier> __Create_Carrier()
         {
-            var objectShape = new SourceGenObjectTypeShape<global::Shared.Common.Entities.Carrier>
+            return new SourceGenObjectTypeShape<global::Shared.Common.Entities.Carrier>
             {
                 PropertiesFactory = __CreateProperties_Carrier,
                 ConstructorFactory = __CreateConstructor_Carrier,
                 // Provider is required, so it is set with the shape.
                 Provider = this,
             };
-
-            return objectShape;
         }
 
         /// <summary>
