@@ -77,14 +77,12 @@ public sealed class BatchStatus(
     [JsonPropertyName("total")]
     public int Total { get; set; } = total;
 
-    /// <summary>
-    /// Example: Processed 25 of Total 200 gives 25 * 100.0 / 200 = 12.5.
-    /// </summary>
     [JsonPropertyName("location")]
     public string? Location { get; set; } = location;
 
     /// <summary>
     /// Percentage complete (0..100). If total is 0, returns 0 to avoid div-by-zero.
+    /// Example: Processed 25 of Total 200 gives 25 * 100.0 / 200 = 12.5.
     /// </summary>
     [JsonIgnore]
     public double Percent => Total <= 0 ? 0 : (Processed * 100.0 / Total);

@@ -88,6 +88,7 @@ public static class CommsCodes
         /// <summary>
         /// Maps a short code, ignoring case and surrounding spaces, to a service name; unknown or
         /// blank input gives null.
+        /// Ets and Aft are never returned by From.
         /// </summary>
         public static string? From(string? code)
         {
@@ -108,9 +109,6 @@ public static class CommsCodes
             return null;
         }
         
-        /// <summary>
-        /// Ets and Aft are never returned by From.
-        /// </summary>
         public const string AviaSoft = "AviaSoft";
         public const string Ets = "ETS";
         public const string EstonianAirGateway = "EstonianAirGateway";

@@ -2,12 +2,12 @@ using CommunityToolkit.Mvvm.ComponentModel;
 
 namespace Shared.Common.Dtos;
 
+/// <summary>
+/// Partial properties; the CommunityToolkit generator supplies the backing field and change
+/// notification.
+/// </summary>
 public partial class AirportDto : ObservableObject
 {
-    /// <summary>
-    /// Partial properties; the CommunityToolkit generator supplies the backing field and change
-    /// notification.
-    /// </summary>
     [ObservableProperty] public partial int Id { get; set; } 
 
     [ObservableProperty] public partial string Code { get; set; } = default!;

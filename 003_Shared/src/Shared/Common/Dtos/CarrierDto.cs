@@ -2,12 +2,12 @@ using CommunityToolkit.Mvvm.ComponentModel;
 
 namespace Shared.Common.Dtos;
 
+/// <summary>
+/// Mirrors the Carrier entity, except the avatar travels as Base64 text rather than a byte
+/// array.
+/// </summary>
 public partial class CarrierDto : ObservableObject
 {
-    /// <summary>
-    /// Mirrors the Carrier entity, except the avatar travels as Base64 text rather than a byte
-    /// array.
-    /// </summary>
     [ObservableProperty] public partial int Id { get; set;}
     [ObservableProperty] public partial string Name { get; set; } = default!;
     [ObservableProperty] public partial string FullName { get; set; }  = default!;

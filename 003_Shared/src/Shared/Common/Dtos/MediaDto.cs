@@ -2,11 +2,11 @@ using CommunityToolkit.Mvvm.ComponentModel;
 
 namespace Shared.Common.Dtos;
 
+/// <summary>
+/// Every property is settable, so every change after initialisation raises PropertyChanged.
+/// </summary>
 public partial class MediaDto : ObservableObject
 {
-    /// <summary>
-    /// Settable, so every change after initialisation raises PropertyChanged.
-    /// </summary>
     [ObservableProperty] public partial int Id { get; set; }
     [ObservableProperty] public partial string FileName { get; set; } = default!;
     [ObservableProperty] public partial string ContentType { get; set; } = default!;
